@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadingScript : MonoBehaviour {
+
+	void Start () 
+	{
+		Application.LoadLevel (GameConstants.sceneToLoad);
+	}
+}
