@@ -93,6 +93,7 @@ public class GameCompleteScript : MonoBehaviour {
 		else
 		{
 			Application.LoadLevel("LevelSelectionScene");
+			return;
 		}
 		PelderixAdSdk.MelrovikAds.logScreen ("Next Level Button Click");
 		GameConstants.sceneToLoad = "Level"+ PlayerPrefs.GetInt ("CurrentLevel");

@@ -141,10 +141,10 @@ public class LevelSelectionScript : MonoBehaviour {
 		}
 
 		selectedLevel = levelNum;
-		PlayerPrefs.SetInt("Selected Level",levelNum);
+		PlayerPrefs.SetInt("CurrentLevel",levelNum);
 		GetLevelData();
 		Destroy(GameObject.FindGameObjectWithTag("Music"));
-		GameConstants.sceneToLoad = "Level";
+		GameConstants.sceneToLoad = "Level"+levelNum;
 		Application.LoadLevel("Loading");
 	}
 
@@ -152,8 +152,8 @@ public class LevelSelectionScript : MonoBehaviour {
 	{
 		// Reads the level back from PlayerPrefs, so this also works when called on its own. The
 		// stored value must be 1 to 10, or the array lookups go out of range.
-		selectedLevel = PlayerPrefs.GetInt("Selected Level",1);
-		PlayerPrefs.SetInt("Selected Level",selectedLevel);
+		selectedLevel = PlayerPrefs.GetInt("CurrentLevel",1);
+		PlayerPrefs.SetInt("CurrentLevel",selectedLevel);
 		PlayerPrefs.SetString("Objective",missionObjectives[selectedLevel-1]);
 		PlayerPrefs.SetInt("Bus Stops Count",busStops[selectedLevel-1]);
 		PlayerPrefs.SetInt("Passengers Count",passengers[selectedLevel-1]);

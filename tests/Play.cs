@@ -29,5 +29,11 @@ public abstract class Play {
 		return printed;
 	}
 
+	// Picks the level from the main menu, with at least that many levels unlocked.
+	protected string Enter (int level, int unlocked = 0) {
+		PlayerPrefs.SetInt ("Levels Unlocked", Math.Max (level, unlocked));
+		return Run ("click StartButtonClick", "click LevelButtonClick " + level);
+	}
+
 	protected static GameObject Find (string name) { return GameObject.Find (name); }
 }
