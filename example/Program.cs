@@ -68,7 +68,7 @@ public static class Program {
 			var s = Path (o.transform);
 			if (!o.transform.localPosition.Equals (new Vector3 ())) s += " at " + o.transform.localPosition;
 			if (o.GetComponent<Text> () != null) s += " text \"" + o.GetComponent<Text> ().text + "\"";
-			if (o.audio != null && o.audio.isPlaying) s += " playing";
+			if (o.audio != null && o.audio.isPlaying || o.animation != null && o.animation.isPlaying) s += " playing";
 			if (o.rigidbody != null && o.rigidbody.isKinematic) s += " kinematic";
 			foreach (var b in o.GetComponents<Behaviour> ().Where (b => !b.enabled)) s += " off:" + b.GetType ().Name;
 			Console.WriteLine (s);

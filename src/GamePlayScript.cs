@@ -43,12 +43,12 @@ public class GamePlayScript : MonoBehaviour {
 
 		PelderixAdSdk.MelrovikAds.logScreen("Level "+Application.loadedLevel);
 
-		// Both branches skip the intro, so a restart and a fresh load start the same way.
+		// A restart skips the intro; a fresh load plays it.
 		if (isRestartButtonClicked) {
 			isRestartButtonClicked = false;
 			SkipButtonClicked();
 		} else {
-			SkipButtonClicked();
+			StartCoroutine(Converstaion());
 		}
 	}
 

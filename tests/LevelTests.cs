@@ -46,6 +46,42 @@ public class LevelTests : Play {
 		Run ("show LevelComplete", "click RestartButtonClick");
 		Assert.Equal ("Level2", Application.loadedLevelName);
 		Assert.Equal (1, Time.timeScale);
-		Assert.NotNull (Find ("MainCamera"));
+		AssertGameStarted ();
+	}
+
+	[Fact]
+	public void AFreshStartPlaysTheIntroThenStartsTheGame () {
+		Enter (1);
+		Assert.True (Find ("PhoneRing").audio.isPlaying);
+		Run ("wait 7");
+		Assert.True (Find ("animCamera1").GetComponent<Animator> ().enabled);
+		Assert.True (Find ("titanGarage").audio.isPlaying);
+		Assert.False (Find ("PhoneRing").audio.isPlaying);
+		Run ("wait 6.5");
+		Assert.True (Find ("Helpme").audio.isPlaying && Find ("Recoveryontheway").audio.isPlaying);
+		Assert.True (Find ("animCamera1").GetComponent<Animator> ().GetBool ("fullscreen"));
+		Assert.Null (Find ("MainCamera"));
+		var man = Find ("man_getting_in_car").animation;
+		Run ("wait 4");
+		Assert.True (man.isPlaying && man["Take 001"].speed == 2);
+		AssertGameStarted ();
+	}
+
+	[Fact]
+	public void AStartAfterARestartSkipsTheIntro () {
+		GamePlayScript.isRestartButtonClicked = true;
+		Enter (1);
+		AssertGameStarted ();
+		Assert.False (GamePlayScript.isRestartButtonClicked);
+	}
+
+	[Fact]
+	public void SkipStopsTheIntroAndStartsTheGame () {
+		Enter (1);
+		Run ("wait 7", "click SkipButtonClicked");
+		Assert.False (Find ("titanGarage").audio.isPlaying);
+		AssertGameStarted ();
+		Run ("wait 10");
+		Assert.False (Find ("Helpme").audio.isPlaying);
 	}
 }

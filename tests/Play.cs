@@ -36,4 +36,10 @@ public abstract class Play {
 	}
 
 	protected static GameObject Find (string name) { return GameObject.Find (name); }
+
+	protected static void AssertGameStarted () {
+		foreach (var name in new[] { "MainCamera", "OriginalCar", "Main", "Map" }) Assert.NotNull (Find (name));
+		foreach (var name in new[] { "animCamera1", "animCamera2", "DummyCar" }) Assert.Null (Find (name));
+		Assert.True (Find ("GP").audio.isPlaying);
+	}
 }
