@@ -33,8 +33,9 @@ public class MainMenuScript : PELDERIXNetworkHandlerDelegate {
 		}
 
 	
-		// PurchaseSuccessful stores 1 here. That hides the remove-ads button on later launches.
-		if (PlayerPrefs.GetInt ("Ads",0) == 1) {
+		// PurchaseSuccessful stores 1 here, apart from the level screens' "Ads" counter. That hides the
+		// remove-ads button on later launches.
+		if (PlayerPrefs.GetInt ("RemoveAds",0) == 1) {
 			removeAdsButton.SetActive(false);
 			return;
 		}
@@ -117,7 +118,7 @@ public class MainMenuScript : PELDERIXNetworkHandlerDelegate {
 		public void PurchaseSuccessful (string Id)
 		{
 			// The purchased product id is not checked. Any successful purchase removes ads.
-			PlayerPrefs.SetInt("Ads",1);
+			PlayerPrefs.SetInt("RemoveAds",1);
 			removeAdsButton.SetActive(false);
 			MelrovikAds.removeAllAds();
 		}
