@@ -22,4 +22,12 @@ public class LevelSelectionTests : Play {
 		Run ("click StartButtonClick", "click BackButtonClick");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void ALockedLevelOnlyPlaysTheClick () {
+		Run ("click StartButtonClick", "click LevelButtonClick 2");
+		Assert.Equal ("LevelSelectionScene", Application.loadedLevelName);
+		Assert.True (Find ("LevelSelection").audio.isPlaying);
+		Assert.NotNull (Find ("Music"));
+	}
 }

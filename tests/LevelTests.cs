@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests : Play {
@@ -83,5 +84,79 @@ public class LevelTests : Play {
 		AssertGameStarted ();
 		Run ("wait 10");
 		Assert.False (Find ("Helpme").audio.isPlaying);
+	}
+
+	[Fact]
+	public void CompleteScreenShowsAnAdAndAddsXp () {
+		PlayerPrefs.SetInt ("XP", 11000);
+		GamePlayScript.isRestartButtonClicked = true;
+		Enter (1);
+		Assert.Contains ("getInterestitial(AppLovinTag)", Run ("show LevelComplete"));
+		Assert.Equal (new[] { 1, 1 }, new[] { "ChartBoastPart", "Ads" }.Select (PlayerPrefs.GetInt));
+		Assert.False (Find ("GP").audio.isPlaying);
+		Assert.Equal ("12,000", Find ("XP").GetComponent<Text> ().text);
+		Assert.True (Time.timeScale < 0.001f);
+	}
+
+	[Fact]
+	public void LevelScreensShareTheFiveStepAdRotation () {
+		Enter (1);
+		var tags = new[] { "AppLovinTag", "GamePlay", "GamePlay1", "GamePlay2", "GamePlay3", "AppLovinTag" };
+		for (int i = 0; i < tags.Length; i++)
+			Assert.Contains ("getInterestitial(" + tags[i] + ")", Run ("show Level" + (i % 2 == 0 ? "Complete" : "Failed"), "click RestartButtonClick"));
+	}
+
+	[Fact]
+	public void CompleteMainMenuShowsAnAdAndLeaves () {
+		Enter (1);
+		Assert.Contains ("getInterestitial(GamePlay2)", Run ("show LevelComplete", "click MainMenuButtonClick"));
+		Assert.Equal ("MainMenu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
+	}
+
+	[Fact]
+	public void FailScreenShowsAnAdAndHoldsTheTruck () {
+		GamePlayScript.isRestartButtonClicked = true;
+		Enter (1);
+		Assert.Contains ("getInterestitial(AppLovinTag)", Run ("show LevelFailed"));
+		Assert.Equal (new[] { 1, 1 }, new[] { "ChartBoastPart", "Ads" }.Select (PlayerPrefs.GetInt));
+		Assert.False (Find ("GP").audio.isPlaying);
+		Assert.True (Find ("Pickup Truck").rigidbody.isKinematic);
+		Assert.True (Time.timeScale < 0.001f);
+	}
+
+	[Fact]
+	public void FailMainMenuFreesTheTruckAndLeavesWithoutTheArrivalAd () {
+		Enter (1);
+		Run ("show LevelFailed");
+		var truck = Find ("Pickup Truck");
+		var left = Run ("click MainMenuButtonClick");
+		Assert.Contains ("getInterestitial(GamePlay2)", left);
+		Assert.DoesNotContain ("getInterestitial(MainMenu", left);
+		Assert.False (truck.rigidbody.isKinematic);
+		Assert.Equal ("MainMenu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
+	}
+
+	[Fact]
+	public void FailRestartFreesTheTruckAndReloadsPastTheIntro () {
+		Enter (2);
+		Run ("show LevelFailed");
+		var truck = Find ("Pickup Truck");
+		Run ("click RestartButtonClick");
+		Assert.False (truck.rigidbody.isKinematic);
+		Assert.Equal ("Level2", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
+		AssertGameStarted ();
+	}
+
+	[Fact]
+	public void TrafficPausesWithinOneHundredFiftyUnitsOfTheTruck () {
+		Enter (1);
+		var mover = Find ("TrafficCar").GetComponent<SWS.splineMove> ();
+		Run ("move Pickup Truck -49 0 0");
+		Assert.False (mover.enabled);
+		Run ("move Pickup Truck -50 0 0");
+		Assert.True (mover.enabled);
 	}
 }
