@@ -37,10 +37,10 @@ public static class Program {
 			if (Engine.Scripts ().Count (b => Engine.Call (b, w[1], w.ElementAtOrDefault (2))) == 0) Console.WriteLine ("nothing has " + w[1]);
 			break;
 		case "show":
-			Engine.Objects.First (o => o.name == string.Join (" ", w.Skip (1))).SetActive (true);
+			Engine.Objects.FirstOrDefault (o => o.name == string.Join (" ", w.Skip (1)))?.SetActive (true);
 			break;
 		case "move":
-			GameObject.Find (string.Join (" ", w.Skip (1).Take (w.Length - 4))).transform.position = new Vector3 (F (w[^3]), F (w[^2]), F (w[^1]));
+			GameObject.Find (string.Join (" ", w.Skip (1).Take (w.Length - 4)))?.transform.position = new Vector3 (F (w[^3]), F (w[^2]), F (w[^1]));
 			break;
 		case "key":
 			Engine.keyUp = Enum.Parse<KeyCode> (w[1]);
