@@ -48,11 +48,11 @@ public class GamePlayScript : MonoBehaviour {
 			isRestartButtonClicked = false;
 			SkipButtonClicked();
 		} else {
-			StartCoroutine(Converstaion());
+			StartCoroutine(Conversation());
 		}
 	}
 
-	IEnumerator Converstaion () {
+	IEnumerator Conversation () {
 
 		GameObject.Find("PhoneRing").audio.Play();
 		// WaitForSeconds uses scaled time. Each wait lasts as long as the clip it follows, which
