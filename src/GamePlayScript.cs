@@ -36,8 +36,6 @@ public class GamePlayScript : MonoBehaviour {
 
 		PelderixAdSdk.MelrovikAds.destroyBanners();
 
-		int curBus = PlayerPrefs.GetInt("Selected Bus",1);
-
 		animdone = false;
 		oneTimeOnly = false;
 
