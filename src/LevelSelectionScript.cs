@@ -90,8 +90,7 @@ public class LevelSelectionScript : MonoBehaviour {
 		{
 			if( i < totalUnlockedLevels)
 			{
-				Transform tempLevel = levels.GetChild(i);
-				tempLevel.GetChild(0).gameObject.SetActive(false);
+				levels.GetChild(i).GetChild(0).gameObject.SetActive(false);
 			}
 		}
 	}
